@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class SpottedMenu : MonoBehaviour
+{
+    GameManager manager;
+    // Start is called before the first frame update
+    void Start()
+    {
+        manager = GameObject.FindWithTag ("GameController").GetComponent (typeof(GameManager)) as GameManager;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public void restart () {
+        manager.goBack ();
+    }
+
+    public void main () {
+        manager.load ("Main Menu");
+    }
+}
