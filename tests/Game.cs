@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -70,6 +71,28 @@ public abstract class Game
         t.gameObject.AddComponent<Collider> ().isTrigger = true;
         t.transform.position = new Vector3 (x, 0, z);
         return t;
+    }
+
+    protected static HudController hud () {
+        HudController h = make<HudController> ("Canvas");
+        h.powerUp = new GameObject ("power-up");
+        h.powerUp.AddComponent<RawImage> ();
+        h.detection = new GameObject ("detection");
+        h.detection.AddComponent<RawImage> ();
+        return h;
+    }
+
+    // A gate: the trigger with GoAt, and its go-at door, whose animator it returns
+    protected static Animator gate (float z) {
+        GameObject door = new GameObject ("door") { tag = "go-at" };
+        trigger<GoAt> ("Untagged", 0, z).goAt = door;
+        return door.AddComponent<Animator> ();
+    }
+
+    protected static void walk (float vertical, float seconds) {
+        Input.SetAxis ("Vertical", vertical);
+        run (seconds);
+        Input.SetAxis ("Vertical", 0);
     }
 
     protected static void run (float seconds) {

@@ -32,8 +32,8 @@ public class GoAt : MonoBehaviour
             if (!open) {
                 if (playerCon.useKey()) {
                     goAtAnim.SetBool("Opened", true);
+                    open = true;
                 }
-                open = true;
             }
         }
     }
