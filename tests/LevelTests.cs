@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Program;
 
 public class LevelTests : Game
 {
@@ -69,5 +70,11 @@ public class LevelTests : Game
         walk (-1, 8);
         menu<LevelFinishedMenu> ().nextLevel ();
         Assert.Equal (new[] { "scene tutorial_1", "sound keyPickup 1", "sound useKey 1", "scene LevelFinished", "scene tutorial_2" }, lines);
+    }
+
+    [Fact]
+    public void theExamplePlaysFromTheMainMenuThroughTutorialOneToTutorialTwo () {
+        Program.Main ();
+        Assert.Equal (new[] { "scene Main Menu", "sound mouseOver 1", "sound mousePressed 1", "scene tutorial_1", "sound keyPickup 1", "sound useKey 1", "scene LevelFinished", "scene tutorial_2" }, lines);
     }
 }

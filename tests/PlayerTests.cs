@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 public class PlayerTests : Game
 {
