@@ -68,7 +68,7 @@ namespace UnityEngine
         public Component GetComponent (string type) => components.FirstOrDefault (c => c.GetType ().Name == type);
         public T GetComponent<T> () where T : Component => GetComponent (typeof(T)) as T;
 
-        public static GameObject FindWithTag (string tag) => all.FirstOrDefault (g => g.live && g.tag == tag);
+        public static GameObject FindWithTag (string tag) => FindGameObjectsWithTag (tag).FirstOrDefault ();
         public static GameObject FindGameObjectWithTag (string tag) => FindWithTag (tag);
         public static GameObject[] FindGameObjectsWithTag (string tag) => all.Where (g => g.live && g.tag == tag).ToArray ();
 
