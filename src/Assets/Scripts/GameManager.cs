@@ -19,6 +19,7 @@ public class GameManager : MonoBehaviour
             instance = this;
             DontDestroyOnLoad (gameObject);
         } else if (instance != this) {
+            gameObject.SetActive (false);
             Destroy (gameObject);
         }
     }
