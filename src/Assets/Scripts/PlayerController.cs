@@ -135,10 +135,10 @@ public class PlayerController : MonoBehaviour
 
     float modAxis (float val) {
         if (val > 0)
-            val = (float)System.Math.Pow ((double)val, (double)axisAdjust);
+            val = (float)System.Math.Pow (val, axisAdjust);
         else {
             val = -val;
-            val = -((float)System.Math.Pow ((double)val, (double)axisAdjust));
+            val = -((float)System.Math.Pow (val, axisAdjust));
         }
         return val;
     }
