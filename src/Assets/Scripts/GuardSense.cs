@@ -39,8 +39,7 @@ public class GuardSense : MonoBehaviour
 
     public void see(string type) {
         if (type == "PeripheralCone") {
-            float lev = 0;
-            lev = (Time.time - pEnterTime) / peripheralTime * 100;
+            float lev = (Time.time - pEnterTime) / peripheralTime * 100;
             hudCon.setDetectionLevel (lev);
             if (lev >= 100) {
                 manager.load ("Spotted");

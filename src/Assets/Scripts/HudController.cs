@@ -22,8 +22,7 @@ public class HudController : MonoBehaviour
     void Update()
     {
         if (Time.timeScale == playCon.timePowerUpScale) {
-            float lev = 0;
-            lev = Mathf.Sin (Time.unscaledTime / Mathf.PI * 24);
+            float lev = Mathf.Sin (Time.unscaledTime / Mathf.PI * 24);
             lev = (lev + 1) / 2.0f;
             Color c = powerUpImage.color;
             c.a = lev;
